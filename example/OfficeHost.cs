@@ -6,7 +6,6 @@ using WELMEDEX.UILogic.COM.Interfaces;
 using WordApp = Microsoft.Office.Interop.Word;
 using ExcelApp = Microsoft.Office.Interop.Excel;
 using PowerPointApp = Microsoft.Office.Interop.PowerPoint;
-using OutlookApp = Microsoft.Office.Interop.Outlook;
 
 namespace WELMEDEX.Office.SmarTags.Example
 {
@@ -42,7 +41,7 @@ namespace WELMEDEX.Office.SmarTags.Example
                     word.AddIns.Load(Constants.AddInNames.Word, addIn);
                     return new OfficeHost("Word.Application.16", () => ComObjects.Wrap<WordApp.Range>(new WordRange(word)));
                 case "Outlook":
-                    OutlookApp.ApplicationClass.RunningAddIns.Load(Constants.AddInNames.Outlook, addIn);
+                    OutlookApplication.Running.AddIns.Load(Constants.AddInNames.Outlook, addIn);
                     var editor = new WordApplication(true);
                     return new OfficeHost("Word.Application.16", () => ComObjects.Wrap<WordApp.Range>(new WordRange(editor)));
                 case "Excel":
@@ -50,7 +49,7 @@ namespace WELMEDEX.Office.SmarTags.Example
                     excel.AddIns.Load(Constants.AddInNames.Excel, addIn);
                     return new OfficeHost("Excel.Application.16", () => ComObjects.Wrap<ExcelApp.Range>(new ExcelRange(excel)));
                 case "PowerPoint":
-                    PowerPointApp.ApplicationClass.RunningAddIns.Load(Constants.AddInNames.PowerPoint, addIn);
+                    PowerPointApplication.Running.AddIns.Load(Constants.AddInNames.PowerPoint, addIn);
                     return new OfficeHost("PowerPoint.Application.16", () => ComObjects.Wrap<PowerPointApp.TextRange>(new PowerPointTextRange()));
                 default:
                     return new OfficeHost(host + ".Application.16", () => ComObjects.Wrap<PowerPointApp.TextRange>(new PowerPointTextRange()));

@@ -29,7 +29,11 @@ namespace WELMEDEX.Office.SmarTags
         /// <summary>
         /// Sets the verb count per smart tag: verbs 1 and 2 map to properties and revisions.
         /// </summary>
-        private const int NumberOfSmartTags = 2;
+        private const int NumberOfVerbs = 2;
+        /// <summary>
+        /// Only one smart tag type, this add-on's namespace, has actions.
+        /// </summary>
+        private const int NumberOfSmartTags = 1;
 
         #endregion Constants
 
@@ -91,7 +95,7 @@ namespace WELMEDEX.Office.SmarTags
             switch (SmartTagName)
             {
                 case Constants.EnoviaSmartTagNamespace:
-                    return SmartTagCount;
+                    return NumberOfVerbs;
             }
 
             return 0;
@@ -259,7 +263,14 @@ namespace WELMEDEX.Office.SmarTags
                 var app = new PowerPointApp.ApplicationClass();
                 object addinName = Constants.AddInNames.PowerPoint;
 
-                addIn = ((PowerPointApp._Application) app).COMAddIns.Item(ref addinName);
+                try
+                {
+                    addIn = ((PowerPointApp._Application) app).COMAddIns.Item(ref addinName);
+                }
+                finally
+                {
+                    Marshal.ReleaseComObject(app);
+                }
             }
 
             return addIn;
@@ -269,7 +280,15 @@ namespace WELMEDEX.Office.SmarTags
         {
             var app = new OutlookApp.ApplicationClass();
             object name = Constants.AddInNames.Outlook;
-            var addIn = ((OutlookApp._Application)app).COMAddIns.Item(ref name);
+            COMAddIn addIn;
+            try
+            {
+                addIn = ((OutlookApp._Application)app).COMAddIns.Item(ref name);
+            }
+            finally
+            {
+                Marshal.ReleaseComObject(app);
+            }
 
             return addIn;
         }

@@ -1,5 +1,7 @@
 // Stand-in for Office: hands a managed stand-in over as a COM object, as Office hands its objects.
 using System;
+using System.Collections;
+using System.Reflection;
 using System.Runtime.InteropServices;
 
 namespace OfficeStandIn
@@ -27,6 +29,17 @@ namespace OfficeStandIn
         public static T Wrap<T>(T standIn) where T : class
         {
             return (T)Marshal.GetObjectForIUnknown(Copy(Marshal.GetIUnknownForObject(standIn)));
+        }
+
+        /// <summary>
+        /// Makes each new instance of a ComImport class a COM wrapper whose calls reach the stand-in,
+        /// as a new application object reaches the running application. Mono creates such an
+        /// instance through the callback that ExtensibleClassFactory holds for its class.
+        /// </summary>
+        public static void Register(Type comClass, object standIn)
+        {
+            var callbacks = (Hashtable)typeof(ExtensibleClassFactory).GetField("hashtable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            callbacks[comClass] = new ObjectCreationDelegate(aggregator => Copy(Marshal.GetIUnknownForObject(standIn)));
         }
 
         private static IntPtr Copy(IntPtr unknown)

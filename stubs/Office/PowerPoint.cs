@@ -5,22 +5,18 @@ using OfficeStandIn;
 
 namespace Microsoft.Office.Interop.PowerPoint
 {
+    [ComImport, Guid("5C0C1E0A-8F2B-4C33-9D0E-0A7D1B6E4F41"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface _Application
     {
         COMAddIns COMAddIns { get; }
     }
 
     /// <summary>
-    /// A new one reaches the running PowerPoint, whose COM add-ins are loaded in RunningAddIns.
+    /// A new one is a COM object that reaches the running PowerPoint, PowerPointApplication.Running.
     /// </summary>
-    public class ApplicationClass : _Application
+    [ComImport, Guid("5C0C1E0A-8F2B-4C33-9D0E-0A7D1B6E4F42")]
+    public class ApplicationClass
     {
-        public static readonly COMAddInCollection RunningAddIns = new COMAddInCollection();
-
-        public COMAddIns COMAddIns
-        {
-            get { return RunningAddIns; }
-        }
     }
 
     /// <summary>
@@ -34,6 +30,27 @@ namespace Microsoft.Office.Interop.PowerPoint
 
 namespace OfficeStandIn
 {
+    /// <summary>
+    /// The running PowerPoint, with its loaded COM add-ins.
+    /// </summary>
+    [ComVisible(true)]
+    public class PowerPointApplication : Microsoft.Office.Interop.PowerPoint._Application
+    {
+        public static readonly PowerPointApplication Running = new PowerPointApplication();
+
+        public readonly COMAddInCollection AddIns = new COMAddInCollection();
+
+        static PowerPointApplication()
+        {
+            ComObjects.Register(typeof(Microsoft.Office.Interop.PowerPoint.ApplicationClass), Running);
+        }
+
+        public COMAddIns COMAddIns
+        {
+            get { return AddIns; }
+        }
+    }
+
     [ComVisible(true)]
     public class PowerPointTextRange : Microsoft.Office.Interop.PowerPoint.TextRange
     {
