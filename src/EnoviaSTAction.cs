@@ -169,16 +169,14 @@ namespace WELMEDEX.Office.SmarTags
                 // Outlook hosts Word as its editor, so a Word name can still resolve to the
                 // Outlook add-in. If no host matches, this returns null and the cast below throws.
                 var addIn = GetCOMAddIn(ApplicationName, Target);
-                var edit = (IExternalUtil)addIn.Object;
-
-                var rightSidchedText = Text;
+                var externalUtil = (IExternalUtil)addIn.Object;
 
                 // make sure the identifier ends with the expected suffix
-                rightSidchedText = FixMissingSmartTagSuffixIssue(rightSidchedText);
+                var identifier = FixMissingSmartTagSuffixIssue(Text);
 
                 // The verb is passed by name, so the companion add-in must accept
                 // "DisplayProfileCard" and "DisplayRevisionsVersions".
-                edit.ExecuteSmartTagAction(get_VerbNameFromID(VerbID), rightSidchedText);
+                externalUtil.ExecuteSmartTagAction(get_VerbNameFromID(VerbID), identifier);
 
                 // The normal path releases COM references here and the finally block releases them
                 // only after a failure. This keeps each reference from being released twice.
