@@ -241,7 +241,7 @@ namespace WELMEDEX.Office.SmarTags
                     }
 
                     object addinName = Constants.AddInNames.Word;
-                    addIn = ((WordApp._Application) range.Application).COMAddIns.Item(ref addinName);
+                    addIn = range.Application.COMAddIns.Item(ref addinName);
                 }
             }
             else if (applicationName.StartsWith(Constants.ApplicationNames.Excel, StringComparison.InvariantCultureIgnoreCase))
@@ -251,7 +251,7 @@ namespace WELMEDEX.Office.SmarTags
                     var range = (ExcelApp.Range)target;
                     object addinName = Constants.AddInNames.Excel;
 
-                    addIn = ((ExcelApp._Application) range.Application).COMAddIns.Item(ref addinName);
+                    addIn = range.Application.COMAddIns.Item(ref addinName);
                 }
             }
             else if (applicationName.StartsWith(Constants.ApplicationNames.PowerPoint, StringComparison.InvariantCultureIgnoreCase))
