@@ -1,7 +1,6 @@
 // Stand-in for Outlook's interop types (Microsoft.Office.Interop.Outlook).
 using System.Runtime.InteropServices;
 using Microsoft.Office.Core;
-using OfficeStandIn;
 
 namespace Microsoft.Office.Interop.Outlook
 {

@@ -1,7 +1,6 @@
 // Stand-in for PowerPoint's interop types (Microsoft.Office.Interop.PowerPoint).
 using System.Runtime.InteropServices;
 using Microsoft.Office.Core;
-using OfficeStandIn;
 
 namespace Microsoft.Office.Interop.PowerPoint
 {
